@@ -16,8 +16,8 @@ namespace SXPluginSDK
         private static ISXADSListener m_ADSListener;
         public static void Init()
         {
-            m_UnityActivity = new AndroidJavaClass(Utils.UnityActivityClassName).GetStatic<AndroidJavaObject>("currentActivity");
-            m_SXPluginSDKJavaClass = new AndroidJavaClass(Utils.SXPluginSDKClassName);
+            m_UnityActivity = new AndroidJavaClass(SXPluginSDKUtils.UnityActivityClassName).GetStatic<AndroidJavaObject>("currentActivity");
+            m_SXPluginSDKJavaClass = new AndroidJavaClass(SXPluginSDKUtils.SXPluginSDKClassName);
         }
 
         /// <summary>

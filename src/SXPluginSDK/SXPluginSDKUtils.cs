@@ -5,6 +5,9 @@ namespace SXPluginSDK
 {
     public static class SXPluginSDKUtils
     {
+        public const string UnityActivityClassName = "com.unity3d.player.UnityPlayer";
+        public const string SXPluginSDKClassName = "com.sx.pluginsdk.SXPluginSDK";
+
         /// <summary>
         /// Without a camera, worldPos is taken as already in screen pixels. The y axis is flipped
         /// to a top-left origin and fractions are truncated, e.g. y=100 on a 1920-high screen gives

@@ -1,0 +1,6 @@
+public interface INativeExpressCallback
+{
+    void OnNativeExpressReady(int index);
+    void OnNativeExpressError(int index);
+    void OnNativeExpressClosed(int index);
+}

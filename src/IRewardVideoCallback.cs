@@ -1,0 +1,7 @@
+public interface IRewardVideoCallback
+{
+    void OnRewardVideoReady();
+    void OnRewardVideoError();
+    void OnRewardVideoCompleted();
+    void OnRewardVideoClosed();
+}

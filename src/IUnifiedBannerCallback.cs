@@ -1,0 +1,5 @@
+public interface IUnifiedBannerCallback
+{
+    void OnUnifiedBannerReady();
+    void OnUnifiedBannerError();
+}

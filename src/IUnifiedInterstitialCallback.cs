@@ -1,0 +1,6 @@
+public interface IUnifiedInterstitialCallback
+{
+    void OnUnifiedInterstitialReady();
+    void OnUnifiedInterstitialError();
+    void OnUnifiedInterstitialClosed();
+}
