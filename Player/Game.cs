@@ -1,7 +1,6 @@
 // The Player's core: starts the game as the Unity player would, runs typed commands as input and frames, and prints the screen.
 using System;
 using System.Globalization;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -38,7 +37,6 @@ namespace Player
                 }
             }
             Host.Reset();
-            ResetStatics();
             UnityEngine.Screen.width = width;
             UnityEngine.Screen.height = height;
             Application.internetReachability = offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -215,23 +213,6 @@ namespace Player
             {
                 GameObject child = t.GetChild(i).gameObject;
                 Print(child, path + "/" + child.name, sb);
-            }
-        }
-
-        /// <summary>A new process starts with the game's static singletons unset; Host.Reset clears only the engine's.</summary>
-        static void ResetStatics()
-        {
-            Assembly game = typeof(UIGameManager).Assembly;
-            foreach (Type type in game.GetTypes())
-            {
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (!type.ContainsGenericParameters && !type.Name.Contains('<') && !f.IsLiteral && !f.IsInitOnly
-                        && f.FieldType.Assembly == game && !f.FieldType.IsValueType)
-                    {
-                        f.SetValue(null, null);
-                    }
-                }
             }
         }
 
