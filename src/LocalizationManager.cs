@@ -12,12 +12,8 @@ public class LocalizationManager
     public string language;
     public const string chinese = "Chinese";
     public const string english = "English";
-    /// <summary>
-    /// Unlike the Chinese and English names, these values end in ".txt", and Resources.Load takes
-    /// names without an extension.
-    /// </summary>
-    const string japanese= "Japanese.txt";
-    const string russian= "Russian.txt";
+    const string japanese= "Japanese";
+    const string russian= "Russian";
     
 
   

@@ -79,6 +79,9 @@ public class PlayerTests
 
             Application.systemLanguage = SystemLanguage.English;
             Assert.Contains("Canvas/StartImage/Title: Little Diary Detective", Start());
+
+            Application.systemLanguage = SystemLanguage.Japanese;
+            Assert.Contains("Canvas/StartImage/Title: ちいさな日記探偵", Start());
         }
         finally
         {
