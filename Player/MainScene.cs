@@ -169,16 +169,16 @@ namespace Player
 
             Ui.Gdt(Ui.Obj("GDT", null));
 
-            BuildStore(Ui.Obj("IAPManager", null));
+            BuildStore(Ui.Obj("IAPManager", null), ad2Bg);
         }
 
-        /// <summary>The wait panel and the buy button: its Button shows the wait panel, then the IAPButton answers.</summary>
-        static void BuildStore(GameObject root)
+        /// <summary>The wait panel, and the buy button in the remove-ads panel: its Button shows the wait panel, then the IAPButton answers.</summary>
+        static void BuildStore(GameObject root, GameObject ad2Bg)
         {
             GameObject wait = Ui.Loc(root, "WaitPanel", "wait");
             wait.SetActive(false);
             IAPManager manager = null;
-            GameObject buy = Ui.Btn(root, "BuyBtn", "buy", () => manager.ShowWaitPanel());
+            GameObject buy = Ui.Btn(ad2Bg, "BuyBtn", "buy", () => manager.ShowWaitPanel());
             Ui.Add<IAPButton>(buy, b =>
             {
                 b.productId = "remove_ads";

@@ -40,12 +40,14 @@ public class AdsAndStoreTests
     [Fact]
     public void TheStoreAnswersUnpaidAndOnlyACompletedPurchaseRemovesAds()
     {
-        Start();
-        Do("click IAPManager/BuyBtn");
+        Assert.DoesNotContain("BuyBtn", Start());
+        Do("click Canvas/StartImage");
+        Do("click Canvas/ChoiceLevelPanel/RemoveAdsBtn");
+        Do("click Canvas/Ad2Panel/bg/BuyBtn");
         Assert.False(Game.Find("IAPManager/WaitPanel").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt(PersonData.isBuy));
 
-        Game.Find("IAPManager/BuyBtn").GetComponent<IAPButton>().onPurchaseComplete.Invoke(new Product("remove_ads"));
+        Game.Find("Canvas/Ad2Panel/bg/BuyBtn").GetComponent<IAPButton>().onPurchaseComplete.Invoke(new Product("remove_ads"));
         Assert.Equal(1, PlayerPrefs.GetInt(PersonData.isBuy));
         Assert.Equal(1, Manager.isBuy);
 
