@@ -7,7 +7,7 @@
     public class GDTAdsMgr : IUnifiedBannerCallback, IRewardVideoCallback, IUnifiedInterstitialCallback, INativeExpressCallback, IGDTAdsMgrCallback
     {
         //!以下是定义在iOS环境下才会执行的代码段
-#if !UNITY_EDITOR && UNITY_IOS
+#if UNITY_IOS
         [DllImport("__Internal")]
         private static extern void _InitGDTAdsMgr(string _strAppID);
 
@@ -153,6 +153,7 @@
 
 #if UNITY_IOS                                       
             _InitGDTAdsMgr(GDTAdsSetting.strAppID);
+            bFragmentCreated = true;
 #endif
         }
 
@@ -232,8 +233,8 @@
             CalcSizeAndPos(rect2, cam, out nativeWidth2, out nativeHeight2, out nativeXPos2, out nativeYPos2);
 
 #if UNITY_ANDROID
-            mgrJo.Call("LoadNativeExpress", nativeWidth1, nativeHeight1, 0, 200, 0);
-            mgrJo.Call("LoadNativeExpress", nativeWidth2, nativeHeight2, 0, 200, 1);
+            mgrJo.Call("LoadNativeExpress", nativeWidth1, nativeHeight1, nativeXPos1, nativeYPos1, 0);
+            mgrJo.Call("LoadNativeExpress", nativeWidth2, nativeHeight2, nativeXPos2, nativeYPos2, 1);
 #endif
 #if UNITY_IOS
             _LoadNativeExpress();
@@ -353,7 +354,7 @@
                 return RectTransformUtility.WorldToScreenPoint(cam, p);
             }).Select(p =>
             {
-                return (Vector2)Camera.main.ScreenToViewportPoint(p);
+                return (Vector2)cam.ScreenToViewportPoint(p);
             }).ToArray();
 
             float fxPos = ((pos[3].x + pos[0].x) / 2f - 0.5f);

@@ -121,6 +121,7 @@ public class LocalizationManager
                   }
               }
          }
+         request.Dispose();
     }
     
 }

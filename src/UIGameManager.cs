@@ -232,7 +232,7 @@ public class UIGameManager : MonoBehaviour
     private void Start()
     {
         btnAudio = GameObject.Find("PlayButtonAudio").GetComponent<AudioSource>();
-        audioSource = new AudioSource();
+        audioSource = gameObject.AddComponent<AudioSource>();
 
         // Needs every panel registered, because the Current* setters call GetPanel, which throws
         // otherwise. OpenLevel comes after because it reads the loaded max ids.
@@ -246,11 +246,13 @@ public class UIGameManager : MonoBehaviour
 
     private void Update()
     {
-        // D clears every PlayerPrefs key, including the purchase and review flags.
+        // In the editor only, D clears every PlayerPrefs key, including the purchase and review flags.
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
     }
 
     /// <summary>
@@ -303,7 +305,7 @@ public class UIGameManager : MonoBehaviour
             }
             else
             {
-                GameDataManager.Instance.UpdateData(Resources.Load<TextAsset>(stageconfig.stage[i].CnStagePath).text);
+                GameDataManager.Instance.UpdateData(Resources.Load<TextAsset>(stageconfig.stage[i].EnStagePath).text);
             }
         }
         jsonDataList = GameDataManager.Instance.jsonDataList;

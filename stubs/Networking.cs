@@ -28,6 +28,11 @@ namespace UnityEngine.Networking
             }
             return new UnityWebRequestAsyncOperation { isDone = true, webRequest = this };
         }
+
+        // Nothing native to release here.
+        public void Dispose()
+        {
+        }
     }
 
     public class DownloadHandler

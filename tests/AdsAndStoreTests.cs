@@ -24,8 +24,10 @@ public class AdsAndStoreTests
         Assert.NotNull(Game.Find("ADSScene"));
         Assert.Null(Game.Find("Canvas"));
 
-        string log = Log("click ADSScene/ShowBannerBtn", "click ADSScene/HideRectBtn", "click GDT/RewardBtn",
+        string log = Log("wait 1.1", "click ADSScene/ShowBannerBtn", "click ADSScene/HideRectBtn", "click GDT/RewardBtn",
             "click GDT/InterstitialBtn", "click TtadManager/SplashBtn");
+        Assert.Contains("LoadNativeExpress(480, 200, 0, 300, 0)", log);
+        Assert.Contains("LoadNativeExpress(480, 199, 0, -300, 1)", log);
         Assert.Contains("SXADSWarpper.ShowAds(\"Banner\")", log);
         Assert.Contains("SXADSWarpper.HideAds(\"Rect\")", log);
         Assert.Contains("GDT:Unity收到回调:OnRewardVideoCompleted", log);

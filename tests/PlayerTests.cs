@@ -26,16 +26,15 @@ public class PlayerTests
     }
 
     [Fact]
-    public void KeyDClearsTheSavedProgress()
+    public void KeyDKeepsTheSavedProgressOutsideTheEditor()
     {
         Start();
         Open(1, 1, 1);
         Solve();
-        Assert.True(PlayerPrefs.HasKey(PersonData.CurrentSectionId));
         Do("key D");
-        Assert.False(PlayerPrefs.HasKey(PersonData.CurrentSectionId));
+        Assert.True(PlayerPrefs.HasKey(PersonData.CurrentSectionId));
         Restart();
-        Assert.Equal(1, Manager.CurrentSectionId);
+        Assert.Equal(2, Manager.CurrentSectionId);
     }
 
     [Fact]
@@ -76,9 +75,11 @@ public class PlayerTests
             string chinese = File.ReadAllLines(Path.Combine(Application.dataPath, "Resources", "Chinese.txt"))[0].Split('=')[1];
             Assert.Contains("Canvas/StartImage/Title: " + chinese, Start());
             Assert.Equal("Cn", Manager.language);
+            Assert.Equal("清晨的房间", Manager.GetStage(1, 1).stageName);
 
             Application.systemLanguage = SystemLanguage.English;
             Assert.Contains("Canvas/StartImage/Title: Little Diary Detective", Start());
+            Assert.Equal("Morning room", Manager.GetStage(1, 1).stageName);
 
             Application.systemLanguage = SystemLanguage.Japanese;
             Assert.Contains("Canvas/StartImage/Title: ちいさな日記探偵", Start());

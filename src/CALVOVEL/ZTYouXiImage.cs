@@ -226,7 +226,7 @@ namespace CALVOVEL
                             float offset = (DoubleTouchCurrDis - DoubleTouchLastDis) / 100;
 
                             transform.localScale += new Vector3(offset, offset, 0);
-                            transform.localScale = new Vector3(Mathf.Clamp(transform.localScale.x, 1, 2.5f), Mathf.Clamp(transform.localScale.y, 1, 2.5f), 0);
+                            transform.localScale = new Vector3(Mathf.Clamp(transform.localScale.x, 1, 2.5f), Mathf.Clamp(transform.localScale.y, 1, 2.5f), transform.localScale.z);
                             //控制缩放发生变化时坐标变化
                             Vector3 positionTemp = Vector3.zero;
                             // Only on zoom-out. Each axis starts from zero and is set to the edge

@@ -31,13 +31,13 @@ namespace CALVOVEL
 
         private void OnSectionBtn()
         {
-            // Set before the intro panel updates, because its image and title read CurrentJsonId.
+            // Set before the intro panel updates, because its image, title and text read them.
             UIGameManager._instance.CurrentJsonId = stageId;
+            UIGameManager._instance.CurrentStageId = sectionId;
             UIGameManager._instance.GetObj(PanelName.StageStrart).
             GetComponent<ZTZhangJieStrart>().ChangeStageStartImage();
             UIGameManager._instance.GetObj(PanelName.StageStrart).
             GetComponent<ZTZhangJieStrart>().ChangeAllText();
-            UIGameManager._instance.CurrentStageId = sectionId;
             UIGameManager._instance.
             GetObj(PanelName.ShowSectionQuestionPanel).
             GetComponent<ZTShowQuestionPanel>().

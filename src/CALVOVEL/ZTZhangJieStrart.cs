@@ -50,8 +50,8 @@ namespace CALVOVEL
                 str = "Diary.";
             }
 
-            // When CurrentJsonId is below 10, a leading 0 is added, e.g. "Diary.03" for stage 3.
-            if (UIGameManager._instance.CurrentJsonId < 10)
+            // When CurrentStageId is below 10, a leading 0 is added, e.g. "Diary.03" for stage 3.
+            if (UIGameManager._instance.CurrentStageId < 10)
             {
                 titleText.text = str + "0" + UIGameManager._instance.CurrentStageId;
             }
