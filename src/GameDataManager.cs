@@ -42,8 +42,7 @@ public class GameDataManager
         {
             return 0;
         }
-        string paseJson = json;
-        jsonData = JsonUtility.FromJson<JsonData>(paseJson);
+        jsonData = JsonUtility.FromJson<JsonData>(json);
         // Each call appends, so call order sets numbering: the first file becomes jsonId 1.
         // Loading twice duplicates entries.
         jsonDataList.Add(jsonData);
@@ -61,9 +60,8 @@ public class GameDataManager
         {
             return 0;
         }
-        string paseJson = json;
         // Replaces any earlier config.
-        stageConfig= JsonUtility.FromJson<StageConfigData>(paseJson);
+        stageConfig= JsonUtility.FromJson<StageConfigData>(json);
         return 1;
     }
 

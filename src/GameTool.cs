@@ -30,8 +30,7 @@ public class GameTool
     {
         // Throws when the file is missing. JsonUtility needs T to be a serializable class or
         // struct.
-        string pase = File.ReadAllText(path);
-        return JsonUtility.FromJson<T>(pase);
+        return JsonUtility.FromJson<T>(File.ReadAllText(path));
     }
 
 }
