@@ -106,9 +106,9 @@
 
         private static bool bUnifiedInterstitialReady { get; set; }
 
-        private static bool bNativeExpree1Ready { get; set; }
+        private static bool bNativeExpress1Ready { get; set; }
 
-        private static bool bNativeExpree2Ready { get; set; }
+        private static bool bNativeExpress2Ready { get; set; }
 
         private static float fReloadTime = 10;
 
@@ -116,9 +116,7 @@
 #if UNITY_ANDROID
 
         //!定义安卓插件中类名与方法名的常量
-#if UNITY_ANDROID
         private static AndroidJavaObject mgrJo;
-#endif
         //!安卓手机接入GDT回调
         public void OnFragmentCreated()
         {
@@ -138,8 +136,8 @@
             bUnifiedBannerReady = false;
             bRewardVideoReady = false;
             bUnifiedInterstitialReady = false;
-            bNativeExpree1Ready = false;
-            bNativeExpree2Ready = false;
+            bNativeExpress1Ready = false;
+            bNativeExpress2Ready = false;
 
 
 #if UNITY_ANDROID
@@ -481,11 +479,11 @@
             Debug.Log("GDT:Unity收到回调:OnNativeExpressReady, index = " + index);
             if (index == 0)
             {
-                bNativeExpree1Ready = true;
+                bNativeExpress1Ready = true;
             }
             else if (index == 1)
             {
-                bNativeExpree2Ready = true;
+                bNativeExpress2Ready = true;
             }
         }
 
@@ -507,7 +505,7 @@
         {
             if (index == 0)
             {
-                bNativeExpree1Ready = false;
+                bNativeExpress1Ready = false;
                 Observable.Timer(TimeSpan.FromSeconds(fReloadTime)).Subscribe(_ =>
                 {
 #if UNITY_ANDROID
@@ -524,7 +522,7 @@
 
             if (index == 1)
             {
-                bNativeExpree2Ready = false;
+                bNativeExpress2Ready = false;
                 Observable.Timer(TimeSpan.FromSeconds(fReloadTime)).Subscribe(_ =>
                 {
 #if UNITY_ANDROID
