@@ -469,7 +469,7 @@ public class UIGameManager : MonoBehaviour
         currentSection = GetSection(CurrentSectionId, currentStageId, currentJsonId);
 
         GetPanel<ZTQuestionPanel>(PanelName.QuestionPanel).ChangeInfo();//颜色改变
-        GetPanel<ZTTipPanel>(PanelName.HintPanel).ChanegeHintInfo();//颜色改变
+        GetPanel<ZTTipPanel>(PanelName.HintPanel).ChangeHintInfo();//颜色改变
         GetPanel<ZTReSultPanel>(PanelName.SolvePanel).ChangeRightImageAndText();
     }
 
@@ -554,7 +554,7 @@ public class UIGameManager : MonoBehaviour
 
                                 // The furthest question counts as perfect only once the "Over" key
                                 // exists.
-                                if (PlayerPrefs.HasKey("Over"))
+                                if (PlayerPrefs.HasKey(PersonData.Over))
                                 {
                                     sectionData.isPrefect = true;
                                 }
@@ -652,11 +652,11 @@ public class UIGameManager : MonoBehaviour
     /// 获取某关关卡数
     /// </summary>
     /// <returns></returns>
-    public int GetSectionNum(int stageId)
+    public int GetSectionNum(int jsonId)
     {
         // Takes a 1-based index into stageconfig.stage. CurrentStageId treats the result as the
         // stage count of that file.
-        return stageconfig.stage[stageId - 1].sectionNum;
+        return stageconfig.stage[jsonId - 1].sectionNum;
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace CALVOVEL
             Hide();
         }
 
-        public void ChanegeHintInfo()
+        public void ChangeHintInfo()
         {
             hintText.text = UIGameManager._instance.currentSection.hint;
         }
