@@ -3,20 +3,20 @@ using System.Collections.Generic;
 
 public class EventCenter{
          //事件中心维护一个委托的字典
-        private static Dictionary<EventType, Delegate> m_MeassageAction = new Dictionary<EventType, Delegate> ();
+        private static Dictionary<EventType, Delegate> m_MessageAction = new Dictionary<EventType, Delegate> ();
 
         //添加监听的时候判断委托键值对是不是存在，若不存在的话添加委托类型，
         //并检测是否有类型错误
         private static void OnListenerAdding (EventType eventType, Delegate callBack)
         {
             //if no value
-            if (!m_MeassageAction.ContainsKey(eventType))
+            if (!m_MessageAction.ContainsKey(eventType))
             {
                 // A first listener finds a null slot here, so the type check below is skipped and
                 // any delegate type is accepted.
-                m_MeassageAction.Add (eventType, null);
+                m_MessageAction.Add (eventType, null);
             }
-            Delegate d = m_MeassageAction [eventType];
+            Delegate d = m_MessageAction [eventType];
             // Each event keeps one delegate type; mixing CallBack and CallBack<T> on the same
             // event throws before anything is combined.
             if (d != null && d.GetType () != callBack.GetType ()) {
@@ -30,23 +30,23 @@ public class EventCenter{
             OnListenerAdding (eventType, callBack);
             // Delegate.Combine with a null first argument returns the new callback alone, so the
             // first add needs no special case.
-            m_MeassageAction [eventType] = (CallBack)System.Delegate.Combine ((CallBack)m_MeassageAction [eventType], callBack);
+            m_MessageAction [eventType] = (CallBack)System.Delegate.Combine ((CallBack)m_MessageAction [eventType], callBack);
         }
 
         //成功添加一个有参无返回的事件监听
         public static void AddListener<T> (EventType eventType, CallBack<T> callBack) 
         {
             OnListenerAdding (eventType, callBack);
-            m_MeassageAction [eventType] = (CallBack<T>)System.Delegate.Combine ((CallBack<T>)m_MeassageAction [eventType], callBack);
+            m_MessageAction [eventType] = (CallBack<T>)System.Delegate.Combine ((CallBack<T>)m_MessageAction [eventType], callBack);
         }
 
         //判断是否可以移除监听
         private static void OnListenerRemoving (EventType eventType, Delegate callBack)
         {
             //if has event id
-            if (m_MeassageAction.ContainsKey(eventType))
+            if (m_MessageAction.ContainsKey(eventType))
             {
-                Delegate d = m_MeassageAction [eventType];
+                Delegate d = m_MessageAction [eventType];
                 if (d == null) {
                     throw new Exception (string.Format ("移除监听错误，事件{0}没有对应的委托", eventType));
                 } else if (d.GetType () != callBack.GetType()) {
@@ -66,7 +66,7 @@ public class EventCenter{
             OnListenerRemoving (eventType, callBack);
             // Removing a callback that was never added leaves the delegate unchanged and does not
             // throw.
-            m_MeassageAction [eventType] = (CallBack)System.Delegate.Remove ((CallBack)m_MeassageAction [eventType], callBack);
+            m_MessageAction [eventType] = (CallBack)System.Delegate.Remove ((CallBack)m_MessageAction [eventType], callBack);
             OnListenerRemoved (eventType);
         } 
 
@@ -74,7 +74,7 @@ public class EventCenter{
         public static void RemoveListener<T> (EventType eventType, CallBack<T> callBack)
         {
             OnListenerRemoving (eventType, callBack);
-            m_MeassageAction [eventType] = (CallBack<T>)System.Delegate.Remove ((CallBack<T>)m_MeassageAction [eventType], callBack);
+            m_MessageAction [eventType] = (CallBack<T>)System.Delegate.Remove ((CallBack<T>)m_MessageAction [eventType], callBack);
             OnListenerRemoved (eventType);
         }
         
@@ -83,8 +83,8 @@ public class EventCenter{
         {
             // Dropping the key once the last listener is gone lets a later add pick a different
             // delegate type for the event.
-            if (m_MeassageAction [eventType] == null) {
-                m_MeassageAction.Remove (eventType);
+            if (m_MessageAction [eventType] == null) {
+                m_MessageAction.Remove (eventType);
             }
         }
 
@@ -95,7 +95,7 @@ public class EventCenter{
             // wrong type throws.
             Delegate d;
             //访问对应的委托
-            if (m_MeassageAction.TryGetValue (eventType, out d))
+            if (m_MessageAction.TryGetValue (eventType, out d))
             {
                 //如果存在，栈换，并判断类型
                 CallBack callBack = d as CallBack;
@@ -112,7 +112,7 @@ public class EventCenter{
         public static void BroadCast<T> (EventType eventType, T arg) 
         {
             Delegate d;
-            if (m_MeassageAction.TryGetValue (eventType, out d)) 
+            if (m_MessageAction.TryGetValue (eventType, out d)) 
             {
                 // The "as" cast fails when T differs from the type used at registration, for
                 // example int against long, and that raises the exception below.

@@ -7,7 +7,7 @@ public class UICamera : MonoBehaviour
     public GameObject canvas;
 
     private float screenHeight;//屏幕高度
-    private float screenWidht;//屏幕宽度
+    private float screenWidth;//屏幕宽度
 
     // Start is called before the first frame update
     void Start()
@@ -15,10 +15,10 @@ public class UICamera : MonoBehaviour
 
         canvas = GameObject.Find("Canvas");
         screenHeight = Screen.height;
-        screenWidht = Screen.width;
+        screenWidth = Screen.width;
         // Wider than tall counts as landscape. Every registered panel is turned 90 degrees and the
         // layout uses a 1136x640 reference.
-        if (screenWidht > screenHeight)//横屏
+        if (screenWidth > screenHeight)//横屏
         {
             ChangeDirection();
 
@@ -55,9 +55,9 @@ public class UICamera : MonoBehaviour
 
         // Fit the reference inside the screen. Portrait 1080x2400 gives 2400/1136≈2.11, but
         // 640×2.11≈1352 > 1080, so width decides: 1080/640≈1.69.
-        if (screenWidht < scaleFactor * width)
+        if (screenWidth < scaleFactor * width)
         {
-            scaleFactor = screenWidht / width;
+            scaleFactor = screenWidth / width;
         }
 
         canvas.GetComponent<CanvasScaler>().scaleFactor = scaleFactor;
