@@ -51,7 +51,7 @@ namespace CALVOVEL
                 gameObjects[i] = obj;
             }
             //关闭没打开关的文本
-            Hide2();
+            HideUnopenedSections();
         }
 
         public override void Show()
@@ -64,7 +64,7 @@ namespace CALVOVEL
             }
         }
 
-        private void Hide2()
+        private void HideUnopenedSections()
         {
             for (int i = 0; i < 4; i++)
             {

@@ -28,7 +28,7 @@ namespace CALVOVEL
             // makes Start throw.
             CloseRedPoint();
             print(transform.position);
-            resultEffect.gameObject.SetActive(false);
+            resultEffect.SetActive(false);
         }
 
         #region 父面板状态改变
