@@ -25,12 +25,9 @@ namespace CALVOVEL
             Hide();
         }
 
-        /// <summary>
-        /// stageId is the chapter (json) id and sectionId the stage id, as ZTZhangJie names them.
-        /// </summary>
-        public void UpdateQuestion(int stageId, int sectionId)
+        public void UpdateQuestion(int jsonId, int stageId)
         {
-            StageData stage = UIGameManager._instance.GetStage(sectionId, stageId);
+            StageData stage = UIGameManager._instance.GetStage(stageId, jsonId);
             stageNameText.text = stage.stageName;
             for (int i = 0; i < 4; i++)
             {
